@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class accesor_fon : MonoBehaviour
+{
+    Animator anim;
+    // Start is called before the first frame update
+    void Start()
+    {
+        anim = GetComponent<Animator>();
+    }
+
+    /// <summary>
+    /// A tap plays "destroy" and then removes the object.
+    /// </summary>
+    IEnumerator anim_destroy()
+    {
+        anim.Play("destroy");
+        yield return new WaitForSeconds(anim.GetCurrentAnimatorClipInfo(0).Length);
+        Destroy(gameObject);
+    }
+    private void OnMouseDown()
+    {
+        StartCoroutine("anim_destroy");
+        print("najal");
+    }
+
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class epello : MonoBehaviour
+{
+    private Text ep;
+    private string epl = "Epello: ";
+    private int totascore;
+    private int kkkkk;
+    private Animator anim;
+    private Transform img_fon_size;
+    private void Awake()
+    {
+        ep = GetComponent<Text>();
+        anim = GetComponent<Animator>();
+        img_fon_size = GameObject.Find("fon_eppelo").GetComponent<Transform>();
+    }
+    public void AddEpello(int epell)
+    {
+        print(epell);
+        anim.Play("add ep");
+        totascore += epell;
+        if(totascore < 10)
+        {
+            img_fon_size.localScale = new Vector3(2.8f, 3f, 2f);
+            img_fon_size.localPosition = new Vector3(9, -20, 0);
+        }
+        if ( totascore >= 10 && totascore < 1000 )
+        {
+            img_fon_size.localScale = new Vector3(3.3f, 3f, 2f);
+            img_fon_size.localPosition = new Vector3(24.6f, -20, 0);
+        }
+        if ( totascore >= 1000 && totascore <= 9999 )
+        {
+            img_fon_size.localScale = new Vector3(3.9f, 3f, 2f);
+            img_fon_size.localPosition = new Vector3(29.46f, -20, 0);
+        }
+        if ( totascore >= 10000 && totascore <= 99999 )
+        {
+            img_fon_size.localScale = new Vector3(4f, 3f, 2f);
+            img_fon_size.localPosition = new Vector3(37, -20, 0);
+        }
+        if ( totascore >= 100000 )
+        {
+            img_fon_size.localScale = new Vector3(4.1f, 3f, 2f);
+            img_fon_size.localPosition = new Vector3(43, -20, 0);
+        }
+        ep.text = epl + totascore.ToString();
+    }
+}

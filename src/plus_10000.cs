@@ -1,0 +1,26 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+
+public class plus_10000 : plus
+{
+    internal override void OnMouseDown()
+    {
+        GameObject.Find("epello").GetComponent<epello>().AddEpello(10000);
+        StopCoroutine(del_start());
+        StartCoroutine(deletes());
+    }
+    internal override IEnumerator del_start()
+    {
+        yield return new WaitForSeconds(1.4f);
+        float t = 0;
+        while (t <= 0.25f)
+        {
+            t += Time.smoothDeltaTime;
+            te.color = Vector4.Lerp(te.color, tr_color, t);
+            yield return null;
+        }
+        Destroy(GameObject.Find("add_10000 (Clone)"));
+    }
+}
