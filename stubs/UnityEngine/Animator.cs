@@ -1,0 +1,93 @@
+// Stand-in for the Unity engine: the Animator. It keeps a state per layer and bools; clips given by the
+// host (a state name, a length and timed keys) run their keys in time while their state plays.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+
+    public struct AnimatorStateInfo { public float length; }
+    public struct AnimatorClipInfo { }
+
+    public class AnimationClip
+    {
+        public string state;
+        public float length;
+        public int layer;
+        public List<(float time, Action act)> keys = new List<(float, Action)>();
+        public AnimationClip(string state, float length, int layer = 0) { this.state = state; this.length = length; this.layer = layer; }
+        public AnimationClip Key(float time, Action act) { keys.Add((time, act)); return this; }
+    }
+
+    public class Animator : Behaviour
+    {
+        public float speed = 1;
+        public bool applyRootMotion = true;
+        public AnimatorUpdateMode updateMode;
+        public List<AnimationClip> clips = new List<AnimationClip>();
+        public string defaultState;
+        readonly Dictionary<int, (string state, float t, int next)> layers = new Dictionary<int, (string, float, int)>();
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
+        internal override void Copied()
+        {
+            layers.Clear();
+            bools.Clear();
+        }
+        internal override void Enabled(bool value)
+        {
+            layers.Clear();
+            if (value && defaultState != null) Play(defaultState);
+        }
+
+        public string State(int layer) { return layers.TryGetValue(layer, out var s) ? s.state : null; }
+        public IEnumerable<KeyValuePair<string, bool>> Bools { get { return bools; } }
+        public IEnumerable<string> States { get { return layers.OrderBy(l => l.Key).Select(l => l.Key + ":" + l.Value.state); } }
+
+        public void Play(string state) { Play(state, 0); }
+        public void Play(string state, int layer)
+        {
+            AnimationClip clip = Clip(state);
+            if (clip != null) layer = clip.layer;
+            // As in Unity, playing the state that already plays goes on from where it is.
+            if (State(layer) != state) layers[layer] = (state, 0, 0);
+        }
+        public void PlayInFixedTime(string state) { Play(state); }
+        public void SetBool(string name, bool value) { bools[name] = value; }
+        public bool GetBool(string name) { return bools.TryGetValue(name, out bool b) && b; }
+
+        AnimationClip Clip(string state) { return clips.FirstOrDefault(c => c.state == state); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
+        {
+            AnimationClip clip = Clip(State(layer));
+            return new AnimatorStateInfo { length = clip == null ? 0 : clip.length };
+        }
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layer)
+        {
+            return Clip(State(layer)) == null ? new AnimatorClipInfo[0] : new AnimatorClipInfo[1];
+        }
+
+        internal void Advance()
+        {
+            if (!enabled) return;
+            float dt = (updateMode == AnimatorUpdateMode.UnscaledTime ? 1 / 60f : Time.deltaTime) * speed;
+            foreach (int layer in layers.Keys.ToArray())
+            {
+                var (state, t, next) = layers[layer];
+                AnimationClip clip = Clip(state);
+                if (clip == null) continue;
+                t += dt;
+                layers[layer] = (state, t, next);
+                while (next < clip.keys.Count && clip.keys[next].time <= t && enabled && gameObject.activeInHierarchy)
+                {
+                    layers[layer] = (state, t, ++next);
+                    clip.keys[next - 1].act();
+                    if (!layers.TryGetValue(layer, out var now) || now.state != state || now.next != next) break;
+                }
+            }
+        }
+    }
+}
