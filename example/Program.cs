@@ -77,6 +77,8 @@ public static class Program
             + ", bools " + string.Join(" ", a.Bools.Select(b => b.Key + "=" + b.Value)));
         Rigidbody rb = g.GetComponent<Rigidbody>();
         if (rb != null) Console.WriteLine("  velocity " + rb.velocity);
+        AudioSource au = g.GetComponent<AudioSource>();
+        if (au != null) Console.WriteLine("  audio " + au.clip?.name + (au.isPlaying ? " playing" : " stopped") + ", volume " + au.volume);
         Text t = g.GetComponent<Text>();
         if (t != null) Console.WriteLine("  text " + t.text);
     }
