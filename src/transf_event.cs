@@ -112,11 +112,9 @@ public class transf_event : MonoBehaviour {
             if (transform.position.x - 30 > -160)
             {
                 PlayerPrefs.SetInt("ind_pos", Mathf.Clamp(PlayerPrefs.GetInt("ind_pos") + 1, 0, 4));
-                // The colours for the next world are set while ind still holds the old index,
-                // hence the +1.
-                materialele[0].SetColor("_c", col_fon[ind + 1]);
-                materialele[1].SetColor("_c", col_rot[ind + 1]);
                 ind = Mathf.Clamp(ind + 1, 0, 4);
+                materialele[0].SetColor("_c", col_fon[ind]);
+                materialele[1].SetColor("_c", col_rot[ind]);
                 if (ind != 0)
                     sageata[1].GetComponent<SpriteRenderer>().color = new Color(
                         sageata[1].GetComponent<SpriteRenderer>().color.r,
