@@ -32,6 +32,7 @@ public class obstac : MonoBehaviour {
             if( a != 2)
             {
                 StartCoroutine(slow_motion());
+                StartCoroutine(anim_camer());
             }
             
         }
