@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the Animator. It keeps a state per layer and bools; clips given by the
-// host (a state name, a length and timed keys) run their keys in time while their state plays.
+// host (a state name, a length and timed keys, such as animation events) run their keys in time while their state plays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,9 +16,11 @@ namespace UnityEngine
         public string state;
         public float length;
         public int layer;
-        public List<(float time, Action act)> keys = new List<(float, Action)>();
+        public List<(float time, Action<GameObject> act)> keys = new List<(float, Action<GameObject>)>();
         public AnimationClip(string state, float length, int layer = 0) { this.state = state; this.length = length; this.layer = layer; }
-        public AnimationClip Key(float time, Action act) { keys.Add((time, act)); return this; }
+        public AnimationClip Key(float time, Action<GameObject> act) { keys.Add((time, act)); return this; }
+        // An animation event: the message sent to the animated object.
+        public AnimationClip Event(float time, string method) { return Key(time, g => g.SendMessage(method)); }
     }
 
     public class Animator : Behaviour
@@ -84,7 +86,7 @@ namespace UnityEngine
                 while (next < clip.keys.Count && clip.keys[next].time <= t && enabled && gameObject.activeInHierarchy)
                 {
                     layers[layer] = (state, t, ++next);
-                    clip.keys[next - 1].act();
+                    clip.keys[next - 1].act(gameObject);
                     if (!layers.TryGetValue(layer, out var now) || now.state != state || now.next != next) break;
                 }
             }
