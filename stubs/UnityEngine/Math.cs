@@ -91,7 +91,6 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1) { }
         public static Color cyan { get { return new Color(0, 1, 1, 1); } }
         public static Color Lerp(Color a, Color b, float t) { return Vector4.Lerp(a, b, t); }
         public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }

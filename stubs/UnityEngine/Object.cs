@@ -39,17 +39,13 @@ namespace UnityEngine
             GameObject g = obj as GameObject ?? (obj as Component)?.gameObject;
             if (g != null) g.transform.root.gameObject.kept = true;
         }
-        public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return Instantiate(original, (Vector3?)position, rotation);
-        }
-        static T Instantiate<T>(T original, Vector3? position, Quaternion rotation = default) where T : Object
         {
             GameObject src = original as GameObject ?? (original as Component).gameObject;
             GameObject copy = src.Copy(null);
             copy.name = src.name + "(Clone)";
-            if (position.HasValue) { copy.transform.localPosition = position.Value; copy.transform.rotation = rotation; }
+            copy.transform.localPosition = position;
+            copy.transform.rotation = rotation;
             Engine.Awake(copy);
             if (original is GameObject) return copy as T;
             return copy.GetComponent(original.GetType()) as T;
@@ -209,7 +205,7 @@ namespace UnityEngine
 
     public enum Space { World, Self }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
@@ -224,9 +220,7 @@ namespace UnityEngine
             set { localPosition = parentT == null ? value : value - parentT.position; }
         }
         public Transform root { get { return parentT == null ? this : parentT.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         public Vector3 forward { get { return rotation * new Vector3(0, 0, 1); } }
 
         public void SetParent(Transform p)
