@@ -21,7 +21,7 @@ public class for_move : MonoBehaviour
 
 
     }
-    void OnColliderEnter(Collision c)
+    void OnCollisionEnter(Collision c)
     {
         move mo = c.gameObject.GetComponent<move>();
         if (c.gameObject.tag != "spheres" && mo != null)

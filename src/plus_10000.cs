@@ -21,6 +21,6 @@ public class plus_10000 : plus
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_10000 (Clone)"));
+        Destroy(GameObject.Find("add_10000(Clone)"));
     }
 }

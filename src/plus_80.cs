@@ -20,7 +20,7 @@ public class plus_80 : plus
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_8000 (Clone)"));
+        Destroy(GameObject.Find("add_8000(Clone)"));
     }
     internal IEnumerator del_startt()
     {

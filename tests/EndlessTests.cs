@@ -106,6 +106,8 @@ public class EndlessTests : Game
             total += points;
             Assert.Equal("Epello: " + total, Epello);
         }
+        Wait(2);
+        Assert.All(new[] { "add_10000(Clone)", "add_100(Clone)", "add_8000(Clone)", "add_1000(Clone)" }, label => Assert.Empty(Named(label)));
     }
 
     static GameObject BonusSphere()

@@ -308,6 +308,8 @@ public class LevelTests : Game
         sbyte first = mover.target_x;
         Enter("wall_right", "mover");
         Assert.Equal((sbyte)-first, mover.target_x);
+        Hit("wall_left", "mover");
+        Assert.Equal(first, mover.target_x);
         Open(14);
         Exit("special");
         Wait(0.1f);
