@@ -186,9 +186,7 @@ public class ui : MonoBehaviour {
         
                 yield return new WaitForSeconds(1.5f);
 
-        steles -= 3;
-
-        for (int i = 0; i < winer.numbers_stels; i++)
+        for (int i = 0; i < steles; i++)
                 {
             // The counter rises by one every 0.2 s and never shows more than 90.
             ste_win_text.text = Mathf.Clamp((int.Parse(ste_win_text.text) + 1),0, 90).ToString();

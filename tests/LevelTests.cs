@@ -203,7 +203,14 @@ public class LevelTests : Game
     public void L4_star_thresholds_and_a_best_that_is_never_lowered()
     {
         int[] collected = { 2, 3, 4, 5, 0 };
-        int[] saved = collected.Select(k => { Open(3); Win(k); return Pref("2"); }).ToArray();
+        int[] saved = collected.Select(k =>
+        {
+            Open(3);
+            Win(k);
+            Wait(2.5f);
+            Assert.Equal(Pref("stele").ToString(), Text("stels_winer"));
+            return Pref("2");
+        }).ToArray();
         Assert.Equal(new[] { 1, 2, 2, 3, 3 }, saved);
         Assert.Equal(3, Pref("stele"));
     }
