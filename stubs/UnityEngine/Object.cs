@@ -189,6 +189,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
+        internal override void Copied() { awoken = started = false; }
 
         public static void print(object message) { Engine.logs.Add(message?.ToString()); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
