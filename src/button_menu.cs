@@ -141,7 +141,8 @@ public class button_menu : MonoBehaviour {
 			menu_ui.Play();
 			menu_ui.Settings(this.gameObject.name);
 
-			GameObject.Find("rate").GetComponent<rate>().b_rate = false;
+			if (GameObject.Find("rate"))
+				GameObject.Find("rate").GetComponent<rate>().b_rate = false;
 
 			if(men_ui.credit)
 			{
@@ -154,7 +155,8 @@ public class button_menu : MonoBehaviour {
 			men_ui.Quit();
 			break;
 		case "back_menu":
-			GameObject.Find("rate").GetComponent<rate>().b_rate = true;
+			if (GameObject.Find("rate"))
+				GameObject.Find("rate").GetComponent<rate>().b_rate = true;
 			StartCoroutine(men_ui.Back_menu());
 			break;
 		case "settings_gear":

@@ -204,7 +204,7 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void M8_rate_prompt_on_the_third_open_holds_play_and_rating_pays_100000()
+    public void M8_rate_prompt_on_the_third_open_holds_play_rating_pays_100000_and_play_and_back_work_after()
     {
         int opened = Application.Opened.Count;
         Open(0);
@@ -222,6 +222,13 @@ public class MenuTests : Game
         Assert.True(Collider("play_menu"));
         Assert.False(G("rate").activeSelf);
         Assert.Equal(1, Time.timeScale);
+        Tap("settings_gear");
+        Tap("copyright");
+        Tap("play_menu");
+        Assert.Equal(("play", "credit_off"), (Anim("Main Camera").State(0), Anim("Main Camera").State(4)));
+        Tap("back_menu");
+        Wait(0.4f);
+        Assert.All(Named("select"), s => Assert.Equal(1, s.GetComponent<SpriteRenderer>().color.a));
     }
 
     [Fact]
