@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class EndlessTests : Game
@@ -17,6 +18,7 @@ public class EndlessTests : Game
         {
             if (Obstacles > 0)
             {
+                Exit("plat_obst_fata#" + Named("plat_obst_fata").Length);
                 Exit("plat_obst_spate");
                 Wait(5.1f);
             }
@@ -84,6 +86,17 @@ public class EndlessTests : Game
         Enter("platform(Clone)#3");
         Assert.Equal("2", Text("Score"));
         Assert.InRange(Scale("Line").x, 1.04f, 1.05f);
+    }
+
+    [Fact]
+    public void E2_a_fifth_point_may_change_the_colour_theme()
+    {
+        Open(1);
+        Color start = G("Score").GetComponent<Text>().color;
+        for (int i = 0; i < 80; i++) Tap("right");
+        for (int k = 1; k <= Named("platform(Clone)").Length; k++) Enter("platform(Clone)#" + k);
+        Wait(1);
+        Assert.NotEqual(start, G("Score").GetComponent<Text>().color);
     }
 
     [Fact]

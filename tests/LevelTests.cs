@@ -108,7 +108,7 @@ public class LevelTests : Game
         Tap("trig", "level_19_trig");
         Land();
         Tap("trig", "level_19_trig");
-        Assert.Equal(new Vector3(0, 17, 6), Velocity);
+        Assert.Equal(new Vector3(0, 34, 12), Velocity);
         Assert.False(Collider("level_19_trig"));
     }
 
@@ -174,6 +174,9 @@ public class LevelTests : Game
         Exit("level_22");
         Wait(0.5f);
         Assert.InRange(Alpha22("level_22_a"), 0.1f, 0.9f);
+        Open(6);
+        Enter("plat_obst_fata");
+        Assert.Equal(G("plat_obst_fata").transform, G("spheres").transform.parent);
         Open(13);
         Enter("level_12");
         Assert.True(Anim("spheres").GetBool("ne"));
@@ -301,6 +304,7 @@ public class LevelTests : Game
         Exit("plat_obst_spate");
         Wait(5.1f);
         Assert.Empty(Named("obstrt"));
+        Assert.InRange(G("audio_game(Clone)").GetComponent<AudioSource>().volume, 0.29f, 0.31f);
         Open(9);
         ShakeOnExit("obstrt");
         Open(30);

@@ -76,7 +76,10 @@ public class MenuTests : Game
         Wait(1.5f);
         Assert.Equal(0, Scene);
         Tap("1");
-        Wait(1.5f);
+        Assert.Equal(("menu_sfx_4", true), (G("audio_sfx").GetComponent<AudioSource>().clip.name, G("audio_sfx").GetComponent<AudioSource>().isPlaying));
+        Wait(0.5f);
+        Assert.Equal(0, G("audio").GetComponent<AudioSource>().volume);
+        Wait(1);
         Assert.Equal(2, Scene);
         Assert.Contains("banner ca-app-pub-0000000000000000/0000000000 destroyed", output.ToString());
     }

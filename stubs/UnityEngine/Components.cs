@@ -79,9 +79,10 @@ namespace UnityEngine
     {
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {
-            Collider c = Engine.pointer;
+            // The ray passes colliders that are off and goes on to the tapped object behind.
+            Collider c = Engine.pointer.FirstOrDefault(p => p != null && p.enabled && p.gameObject.activeInHierarchy);
             hit = new RaycastHit { collider = c };
-            return c != null && c.enabled && c.gameObject.activeInHierarchy;
+            return c != null;
         }
     }
 
@@ -164,7 +165,9 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, time;
+        float level = 1;
+        public float volume { get { return level; } set { level = Mathf.Clamp(value, 0, 1); } }
+        public float time;
         public bool loop;
         public int priority = 128;
         public bool isPlaying { get; private set; }
