@@ -137,7 +137,6 @@ public class transf_event : MonoBehaviour {
             // Moving back is allowed only while x is at or below -29.
             if (transform.position.x + 30 <= 1)
             {
-                // Here ind is lowered before the colours are picked, so no offset is needed.
                 ind = Mathf.Clamp(ind - 1, 0, 4);
                 PlayerPrefs.SetInt("ind_pos", Mathf.Clamp(PlayerPrefs.GetInt("ind_pos") - 1, 0, 4));
                 materialele[0].SetColor("_c", col_fon[ind]);

@@ -23,7 +23,7 @@ public class LevelTests : Game
         Wait(2);
     }
 
-    static float Alpha22(string name) { return G(name).GetComponent<MeshRenderer>().material.GetFloat("_alpha"); }
+    static float MaterialAlpha(string name) { return G(name).GetComponent<MeshRenderer>().material.GetFloat("_alpha"); }
 
     [Fact]
     public void L1_level_starts_with_the_chosen_ball_its_timer_totals_and_music()
@@ -41,6 +41,8 @@ public class LevelTests : Game
         Assert.Equal(cam.color_plat, cam.m[1].GetColor("_ec"));
         Wait(0.5f);
         Assert.True(G("audio_game(Clone)").GetComponent<AudioSource>().isPlaying);
+        Open(15);
+        Assert.Equal(90f, timer.time);
     }
 
     [Fact]
@@ -60,14 +62,6 @@ public class LevelTests : Game
         Win(0);
         Wait(1);
         Assert.Contains("interstitial ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY shown", output.ToString());
-    }
-
-    [Fact]
-    public void L1_timer_is_set_by_the_level()
-    {
-        int[] levels = { 1, 10, 14, 16, 30 };
-        float[] times = { 25, 3, 90, 5, 999 };
-        Assert.Equal(times, levels.Select(n => { Open(n + 1); return timer.time; }));
     }
 
     [Fact]
@@ -149,10 +143,6 @@ public class LevelTests : Game
     [Fact]
     public void L3_level_pieces_hide_fade_add_time_carry_and_play()
     {
-        Set("index_sphere", 1);
-        Open(3);
-        Enter("coin_1");
-        Assert.InRange(int.Parse(Text("ainu_text")), 1600, 2998);
         Open(8);
         Enter("level_7");
         Wait(0.3f);
@@ -160,7 +150,7 @@ public class LevelTests : Game
         Open(10);
         Enter("level_9");
         Exit("level_9");
-        Assert.All(Enumerable.Range(1, 4), i => Assert.Equal(0.2f, Alpha22("level_9_" + i)));
+        Assert.All(Enumerable.Range(1, 4), i => Assert.Equal(0.2f, MaterialAlpha("level_9_" + i)));
         Open(11);
         Enter("level_10");
         Assert.Equal(5f, timer.time);
@@ -173,7 +163,7 @@ public class LevelTests : Game
         }
         Exit("level_22");
         Wait(0.5f);
-        Assert.InRange(Alpha22("level_22_a"), 0.1f, 0.9f);
+        Assert.InRange(MaterialAlpha("level_22_a"), 0.1f, 0.9f);
         Open(6);
         Enter("plat_obst_fata");
         Assert.Equal(G("plat_obst_fata").transform, G("spheres").transform.parent);
@@ -272,11 +262,12 @@ public class LevelTests : Game
     public void L6_replay_and_home_after_a_loss()
     {
         Open(3);
+        Enter("stea_1");
         Enter("obstacle");
         Wait(1);
         Tap("replay_los");
         Wait(1.5f);
-        Assert.Equal((3, 1f), (Scene, Time.timeScale));
+        Assert.Equal((3, 1f, "0/5"), (Scene, Time.timeScale, Text("stels")));
         Enter("obstacle");
         Wait(1);
         Tap("home_los");

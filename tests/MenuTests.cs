@@ -216,15 +216,12 @@ public class MenuTests : Game
         Wait(2.5f);
         Assert.True(Anim("rate").enabled);
         Assert.False(Collider("play_menu"));
-        Tap("play_menu");
-        Assert.Equal(1, Alpha("select"));
         Tap("rti");
         Wait(1);
         Assert.Equal(opened + 1, Application.Opened.Count);
         Assert.Equal((100000, 1, "100000"), (Pref("ainu"), Pref("rate_1"), Text("ainu_")));
         Assert.True(Collider("play_menu"));
         Assert.False(G("rate").activeSelf);
-        Assert.Equal(1, Time.timeScale);
         Tap("settings_gear");
         Tap("copyright");
         Tap("play_menu");

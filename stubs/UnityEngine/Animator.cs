@@ -6,17 +6,17 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+    public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
     public struct AnimatorStateInfo { public float length; }
     public struct AnimatorClipInfo { }
 
     public class AnimationClip
     {
-        public string state;
-        public float length;
-        public int layer;
-        public List<(float time, Action<GameObject> act)> keys = new List<(float, Action<GameObject>)>();
+        internal string state;
+        internal float length;
+        internal int layer;
+        internal List<(float time, Action<GameObject> act)> keys = new List<(float, Action<GameObject>)>();
         public AnimationClip(string state, float length, int layer = 0) { this.state = state; this.length = length; this.layer = layer; }
         public AnimationClip Key(float time, Action<GameObject> act) { keys.Add((time, act)); return this; }
         // An animation event: the message sent to the animated object.

@@ -13,7 +13,7 @@ namespace UnityEngine
         public static float smoothDeltaTime { get { return deltaTime; } }
         public static float timeSinceLevelLoad { get; internal set; }
         public static float time { get; private set; }
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
         internal static void Step()
         {
             frameCount++;
@@ -35,7 +35,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { E = 101 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Moved }
     public struct Touch
     {
         public TouchPhase phase;
@@ -52,7 +52,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -104,7 +104,7 @@ namespace UnityEngine
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
     }
 
-    public enum DepthTextureMode { None, Depth }
+    public enum DepthTextureMode { Depth }
     public enum TextureFormat { ARGB32 = 5 }
     public class RenderTexture : Object { }
     public class Cubemap : Object
@@ -179,9 +179,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public int plays, emitted;
         public bool enableEmission = true;
-        public void Play() { plays++; }
-        public void Emit(int count) { emitted += count; }
+        public void Play() { }
+        public void Emit(int count) { }
     }
 }

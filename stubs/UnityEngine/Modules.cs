@@ -11,7 +11,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
@@ -45,5 +45,5 @@ namespace UnityStandardAssets.ImageEffects
 
 namespace UnityEngine.Advertisements
 {
-    public static class Advertisement { }
+    static class Advertisement { }
 }

@@ -26,7 +26,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object u ? this == u : o == null && destroyed; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t)
@@ -67,7 +66,6 @@ namespace UnityEngine
         internal bool active = true, kept, prefab, awoken;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -103,8 +101,8 @@ namespace UnityEngine
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 
-        public void SendMessage(string method) { SendMessage(method, null); }
-        public void SendMessage(string method, object value)
+        internal void SendMessage(string method) { SendMessage(method, null); }
+        internal void SendMessage(string method, object value)
         {
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour b && !c.destroyed) Engine.Call(b, method, value);
@@ -148,8 +146,8 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public new string name { get { return gameObject.name; } }
+        public string tag { get { return gameObject.tag; } }
         internal virtual void Copied() { }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
@@ -191,7 +189,7 @@ namespace UnityEngine
         internal bool awoken, started;
         internal override void Copied() { awoken = started = false; }
 
-        public static void print(object message) { Engine.logs.Add(message?.ToString()); }
+        public static void print(object message) { }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
         public Coroutine StartCoroutine(string method)
         {
@@ -204,7 +202,7 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { World, Self }
+    public enum Space { World }
 
     public class Transform : Component
     {
@@ -232,12 +230,9 @@ namespace UnityEngine
             p?.children.Add(this);
             position = world;
         }
-        public void Translate(Vector3 move, Space space) { position += space == Space.World ? move : rotation * move; }
+        public void Translate(Vector3 move, Space space) { position += move; }
         public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
-        public void Rotate(Vector3 angles, Space space)
-        {
-            rotation = space == Space.World ? Quaternion.Euler(angles) * rotation : rotation * Quaternion.Euler(angles);
-        }
+        public void Rotate(Vector3 angles, Space space) { rotation = Quaternion.Euler(angles) * rotation; }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
