@@ -17,7 +17,8 @@ public class accesor_fon : MonoBehaviour
     IEnumerator anim_destroy()
     {
         anim.Play("destroy");
-        yield return new WaitForSeconds(anim.GetCurrentAnimatorClipInfo(0).Length);
+        yield return null;
+        yield return new WaitForSeconds(anim.GetCurrentAnimatorStateInfo(0).length);
         Destroy(gameObject);
     }
     private void OnMouseDown()

@@ -145,7 +145,7 @@ public class audio_lev : MonoBehaviour
         {
             adsourse_4.clip = efecte[1];
             adsourse_4.volume = 2f;
-            adsourse.priority = 120;
+            adsourse_4.priority = 120;
             adsourse_4.Play();
         }
     }

@@ -14,6 +14,7 @@ public class delete : MonoBehaviour
     void Start()
     {
         pos_sph_acces = GameObject.FindGameObjectWithTag("spheres").GetComponent<Transform>();
+        fons = GameObject.FindGameObjectsWithTag("fon");
     }
     private void OnCollisionEnter(Collision coll)
     {

@@ -40,7 +40,7 @@ public class loading : MonoBehaviour
 
         foreach (GameObject i in gm)
         {
-            if (i.transform.root.gameObject.name != "Cameras" && i.name != "Cameras")
+            if (i != null && i.transform.root.gameObject.name != "Cameras" && i.name != "Cameras")
             {
                 Destroy(i);
             }

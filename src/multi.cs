@@ -19,6 +19,7 @@ public class multi : MonoBehaviour
     }
     private void OnTriggerEnter(Collider coll)
     {
+            if (tr == null) return;
             tr.GetComponent<Animator>().enabled = true;
             Destroy(tr.gameObject, .5f);
     }

@@ -59,6 +59,7 @@ public class obst : MonoBehaviour
         anim.enabled = true;
         anim.Play(name_anim[Random.Range(0, 4)]);
         StartCoroutine(GameObject.Find("audio_game(Clone)").GetComponent<audio_lev>().obstacol_sfx());
+        yield return null;
         yield return new WaitForSeconds( anim.GetCurrentAnimatorStateInfo(0).length);
         obstr.GetComponent<Animator>().SetBool("nm", true);
     }

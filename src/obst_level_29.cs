@@ -60,6 +60,7 @@ public class obst_level_29 : MonoBehaviour
         
         Animator anim = GameObject.Find("Cameras").GetComponent<Animator>();
         anim.Play(name_anim[Random.Range(0,4)]);
+        yield return null;
         yield return new WaitForSeconds(anim.GetCurrentAnimatorStateInfo(0).length);
         obst.GetComponent<Animator>().SetBool("nm", true);
         print("flflflflflflflflflf");

@@ -26,11 +26,11 @@ public class plati_doi : MonoBehaviour
     internal virtual Vector3 MovePosition(Transform tr, Vector3 nw, float sp)
     {
         Vector3 p = Vector3.MoveTowards(tr.localPosition, nw, Time.deltaTime * sp / 1.7f);
-        if (tr.position.x == 1.7f)
+        if (tr.localPosition.x == 1.7f)
         {
             target.x = 7.5f;
         }
-        if (tr.position.x == 7.5f)
+        if (tr.localPosition.x == 7.5f)
         {
             target.x = 1.7f;
         }

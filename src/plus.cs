@@ -20,7 +20,7 @@ public class plus : MonoBehaviour
     internal virtual void OnMouseDown()
     {
         GameObject.Find("epello").GetComponent<epello>().AddEpello(1000);
-        StopCoroutine(del_start());
+        StopAllCoroutines();
         StartCoroutine(deletes());
     }
     internal IEnumerator change_fade()
@@ -39,7 +39,7 @@ public class plus : MonoBehaviour
     internal IEnumerator deletes()
     {
         yield return StartCoroutine(change_fade());
-        Destroy(GameObject.Find("add_100"));
+        Destroy(gameObject);
     }
     internal virtual IEnumerator del_start()
     {
@@ -51,6 +51,6 @@ public class plus : MonoBehaviour
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_100(Clone)"));
+        Destroy(gameObject);
     }
 }

@@ -8,7 +8,7 @@ public class plus_10000 : plus
     internal override void OnMouseDown()
     {
         GameObject.Find("epello").GetComponent<epello>().AddEpello(10000);
-        StopCoroutine(del_start());
+        StopAllCoroutines();
         StartCoroutine(deletes());
     }
     internal override IEnumerator del_start()
@@ -21,6 +21,6 @@ public class plus_10000 : plus
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_10000(Clone)"));
+        Destroy(gameObject);
     }
 }

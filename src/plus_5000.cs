@@ -7,7 +7,7 @@ public class plus_5000 : plus
     internal override void OnMouseDown()
     {
         GameObject.Find("epello").GetComponent<epello>().AddEpello(5000);
-        StopCoroutine(del_start());
+        StopAllCoroutines();
         StartCoroutine(deletes());
     }
     internal override IEnumerator del_start()
@@ -20,6 +20,6 @@ public class plus_5000 : plus
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_1000(Clone)"));
+        Destroy(gameObject);
     }
 }

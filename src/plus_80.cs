@@ -7,7 +7,7 @@ public class plus_80 : plus
     internal override void OnMouseDown()
     {
         GameObject.Find("epello").GetComponent<epello>().AddEpello(8000);
-        StopCoroutine(del_startt());
+        StopAllCoroutines();
         StartCoroutine(deletes());
     }
     internal override IEnumerator del_start()
@@ -20,7 +20,7 @@ public class plus_80 : plus
             te.color = Vector4.Lerp(te.color, tr_color, t);
             yield return null;
         }
-        Destroy(GameObject.Find("add_8000(Clone)"));
+        Destroy(gameObject);
     }
     internal IEnumerator del_startt()
     {

@@ -100,7 +100,7 @@ public class trigert : MonoBehaviour
                     speed += 0.15f;
                     norm = false;
                 }
-                else { index = 0; norm = false;}
+                else { index = 0; norm = true;}
 
                 break;
             //cel cu 3 plati

@@ -348,7 +348,7 @@ public class ui : MonoBehaviour {
 
     void event_sfx_triumf()
     {
-        StopCoroutine(GameObject.Find("audio_game(Clone)").GetComponent<audio_lev>().start_muz());
+        GameObject.Find("audio_game(Clone)").GetComponent<audio_lev>().StopAllCoroutines();
         GameObject.Find("audio_game(Clone)").GetComponent<audio_lev>().triumf_sfx();
     }
     internal void final_sound()

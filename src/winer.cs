@@ -29,7 +29,9 @@ public class winer : MonoBehaviour
         u =  GameObject.Find("Cameras").GetComponent<ui>();
        if (!ui.win)
         { 
+            numbers_stels = 0;
             Destroy(transform.parent.gameObject);
+            return;
         }
         sp = GameObject.FindGameObjectWithTag("spheres").GetComponent<sphe>();
         ainu.text = sp.ainu_score.ToString();
@@ -58,7 +60,10 @@ public class winer : MonoBehaviour
     void Update()
     {
         if (!ui.win)
+        {
             Destroy(transform.parent.gameObject);
+            return;
+        }
         c += Time.smoothDeltaTime*4f ;
         if (t <= time_total ) {
             t = Mathf.Lerp(t,time_total,c);

@@ -111,7 +111,7 @@ public class EndlessTests : Game
         int total = blue;
         foreach (var (piece, landing, label, points) in new[] { ("platform2(Clone)", "platform2(Clone)", "add_10000(Clone)", 10000),
             ("plati_doi(Clone)", "plat_left", "add_100(Clone)", 1000), ("cil_platform(Clone)", "cil", "add_8000(Clone)", 8000),
-            ("plat_fade(Clone)", "plat_fade(Clone)", "add_1000(Clone)", 5000) })
+            ("plat_fade(Clone)", "plat_fade(Clone)", "add_5000(Clone)", 5000) })
         {
             Spawn(piece);
             Enter(landing);
@@ -120,7 +120,14 @@ public class EndlessTests : Game
             Assert.Equal("Epello: " + total, Epello);
         }
         Wait(2);
-        Assert.All(new[] { "add_10000(Clone)", "add_100(Clone)", "add_8000(Clone)", "add_1000(Clone)" }, label => Assert.Empty(Named(label)));
+        Assert.All(new[] { "add_10000(Clone)", "add_100(Clone)", "add_8000(Clone)", "add_5000(Clone)" }, label => Assert.Empty(Named(label)));
+        // A label that is not tapped fades and goes by itself.
+        Exit("plat_fade(Clone)");
+        Wait(5.1f);
+        Enter(Spawn("plat_fade(Clone)").name);
+        Assert.Single(Named("add_5000(Clone)"));
+        Wait(2);
+        Assert.Empty(Named("add_5000(Clone)"));
     }
 
     static GameObject BonusSphere()
@@ -148,10 +155,12 @@ public class EndlessTests : Game
     public void E4_background_pieces_recycle_ahead_the_bonus_sphere_rises_an_accessory_goes()
     {
         Open(1);
+        // A piece the ball has passed may reach the trigger before any background does.
+        Engine.Contact("hit", G("delete_triger"), G("platform(Clone)"));
+        Assert.Equal(3, Named("platform(Clone)").Length);
+        Assert.Equal(new[] { new Vector3(-12, 2, 35.5f), new Vector3(12, 2, 35.5f) }, Named("fon(Clone)").Select(f => f.transform.position));
         Engine.Contact("hit", G("delete_triger"), G("fon_1"));
         Assert.Empty(Named("fon_1"));
-        Assert.Equal(new[] { new Vector3(-12, 2, 35.5f), new Vector3(12, 2, 35.5f) }, Named("fon(Clone)").Select(f => f.transform.position));
-        Engine.Contact("hit", G("delete_triger"), G("fon_2"));
         Assert.Equal(2, Named("fon(Clone)").Count(f => f.transform.position.z == 65.5f));
         GameObject bonus = BonusSphere();
         float y = bonus.transform.position.y;
@@ -162,7 +171,7 @@ public class EndlessTests : Game
         Assert.Empty(Named("bonus_sphere(Clone)"));
         Tap("accessory");
         Assert.Equal("destroy", Anim("accessory").State(0));
-        Wait(1.1f);
+        Wait(0.6f);
         Assert.Empty(Named("accessory"));
     }
 

@@ -232,6 +232,14 @@ public class LevelTests : Game
         Open(3);
         Enter("obstacle");
         Assert.Equal((0f, "loser_"), (Time.timeScale, Anim("Cameras").State(0)));
+        // A loss after the finish, before the win screen comes up.
+        Open(3);
+        Land();
+        Enter("stea_1");
+        Enter("finish_plt");
+        Enter("obstacle");
+        Wait(3);
+        Assert.False(PlayerPrefs.HasKey("2") || PlayerPrefs.HasKey("count_open_level") || PlayerPrefs.HasKey("ainu") || Pref("stele") != 0);
     }
 
     [Fact]

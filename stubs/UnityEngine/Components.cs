@@ -49,7 +49,7 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }
-        public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }

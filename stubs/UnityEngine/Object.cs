@@ -200,6 +200,10 @@ namespace UnityEngine
         {
             foreach (Coroutine c in Engine.routines.Where(c => c.routine == routine)) c.done = true;
         }
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in Engine.routines.Where(c => c.owner == this)) c.done = true;
+        }
     }
 
     public enum Space { World }
