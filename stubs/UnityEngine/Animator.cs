@@ -9,7 +9,6 @@ namespace UnityEngine
     public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
     public struct AnimatorStateInfo { public float length; }
-    public struct AnimatorClipInfo { }
 
     public class AnimationClip
     {
@@ -66,10 +65,6 @@ namespace UnityEngine
         {
             AnimationClip clip = Clip(State(layer));
             return new AnimatorStateInfo { length = clip == null ? 0 : clip.length };
-        }
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layer)
-        {
-            return Clip(State(layer)) == null ? new AnimatorClipInfo[0] : new AnimatorClipInfo[1];
         }
 
         internal void Advance()
