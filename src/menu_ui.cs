@@ -203,8 +203,8 @@ yield return new WaitForSeconds(0.5f);
 	}
 
 	internal void ChangeLevels(string name_arrow){//metoda pentru levele
-		SpriteRenderer left=GameObject.Find("sageata_menu_dreapta").GetComponent<SpriteRenderer>();
-		SpriteRenderer right=GameObject.Find("sageata_menu_stanga").GetComponent<SpriteRenderer>();
+		SpriteRenderer right=GameObject.Find("sageata_menu_dreapta").GetComponent<SpriteRenderer>();
+		SpriteRenderer left=GameObject.Find("sageata_menu_stanga").GetComponent<SpriteRenderer>();
 
 		if(name_arrow=="sageata_menu_dreapta"){
 			pos_menu_levels-=2000;//schimba diapazone in functie de la numaru levelor/*pozitiile sunt pe rand 0 -2000 -4000
@@ -217,14 +217,14 @@ yield return new WaitForSeconds(0.5f);
 		}
 
 		switch(pos_menu_levels){
-		case 0:left.color=new Color(left.color.r,left.color.g,left.color.b,0.8f);
-			right.color=new Color(right.color.r,right.color.g,right.color.b,0.2f);
+		case 0:right.color=new Color(right.color.r,right.color.g,right.color.b,0.8f);
+			left.color=new Color(left.color.r,left.color.g,left.color.b,0.2f);
 			break;
-		case -2000:left.color=new Color(left.color.r,left.color.g,left.color.b,0.8f);
-			right.color=new Color(right.color.r,right.color.g,right.color.b,0.8f);
+		case -2000:right.color=new Color(right.color.r,right.color.g,right.color.b,0.8f);
+			left.color=new Color(left.color.r,left.color.g,left.color.b,0.8f);
 			break;
-		case -4000:left.color=new Color(left.color.r,left.color.g,left.color.b,0.2f);
-			right.color=new Color(right.color.r,right.color.g,right.color.b,0.8f);
+		case -4000:right.color=new Color(right.color.r,right.color.g,right.color.b,0.2f);
+			left.color=new Color(left.color.r,left.color.g,left.color.b,0.8f);
 			break;
 		}
 		GameObject.Find("All_levels").GetComponent<RectTransform>().localPosition=new Vector3(pos_menu_levels,0,0);//pun pe pozitia la care ne aflam
