@@ -143,10 +143,6 @@ public class menu_ui : MonoBehaviour {
 		}
 		if(PlayerPrefs.HasKey("lifehack")){//lifehack(gravetate)
 			all_star=90;//steelele totale
-			int c=PlayerPrefs.GetInt("count_open_level");
-			if(c==0)
-				c=2;
-
 			for(int t=0;t!=30;t++){
 				all_levels[t].GetComponent<SpriteRenderer>().sprite=sprites_level[3];//pun pe levelurile toate steelele complete
 				all_levels[t].GetComponent<SpriteRenderer>().sortingOrder=0;

@@ -17,7 +17,7 @@ public class plati_doi : MonoBehaviour
         tr = GameObject.Find("right").GetComponent<trigert>();
         target = new Vector3(1.7f, 0, 0);
         sed = tr.speed;
-        lin = lin = GameObject.Find("Line").GetComponent<Transform>();
+        lin = GameObject.Find("Line").GetComponent<Transform>();
     }
     internal void Update()
     {

@@ -100,7 +100,6 @@ public class scene_1 : MonoBehaviour
     {
         if (scene_1.jump)
         {
-            Vector3 ang = new Vector3(0, 17f, 6f);
             rb.AddForce(ang);
             scene_1.jump = false;
             // Disabling the tapped trigger's collider means later raycasts pass through it, so

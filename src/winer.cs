@@ -17,7 +17,6 @@ public class winer : MonoBehaviour
     internal static byte numbers_stels;
     sphe sp;
     float st;
-    int ain;
     int al_star;
     internal static BannerView b ;
     ui u;
@@ -38,8 +37,7 @@ public class winer : MonoBehaviour
         print(PlayerPrefs.GetInt("ainu"));
         if (PlayerPrefs.HasKey("ainu"))
         {
-            ain= sp.ainu_score + PlayerPrefs.GetInt("ainu");
-            PlayerPrefs.SetInt("ainu",ain);
+            PlayerPrefs.SetInt("ainu",sp.ainu_score + PlayerPrefs.GetInt("ainu"));
         }
         else
             PlayerPrefs.SetInt("ainu",sp.ainu_score);
