@@ -31,9 +31,9 @@ public class audio_lev : MonoBehaviour
     private void Start()
     {
         adsourse = GetComponent<AudioSource>();
-        adsourse_2 = transform.GetChild(0).transform.GetComponent<AudioSource>();
-        adsourse_3 = transform.GetChild(1).transform.GetComponent<AudioSource>();
-        adsourse_4 = transform.GetChild(2).transform.GetComponent<AudioSource>();
+        adsourse_2 = transform.GetChild(0).GetComponent<AudioSource>();
+        adsourse_3 = transform.GetChild(1).GetComponent<AudioSource>();
+        adsourse_4 = transform.GetChild(2).GetComponent<AudioSource>();
 
 
         if (PlayerPrefs.GetInt("muzica") == 1)
@@ -159,8 +159,8 @@ public class audio_lev : MonoBehaviour
                 int o = 3;
                 while (i < num)
                 {
-                    transform.GetChild(o).transform.GetComponent<AudioSource>().clip = efecte[2];
-                    transform.GetChild(o).transform.GetComponent<AudioSource>().Play();
+                    transform.GetChild(o).GetComponent<AudioSource>().clip = efecte[2];
+                    transform.GetChild(o).GetComponent<AudioSource>().Play();
                     yield return new WaitForSeconds(0.65f);
                     i++;
                     o++;

@@ -36,7 +36,7 @@ public class loading : MonoBehaviour
     internal void delete_object()
     {
         Destroy(g.GetComponent<cameraa>());
-        Destroy(GameObject.FindWithTag("spheres").gameObject);
+        Destroy(GameObject.FindWithTag("spheres"));
 
         foreach (GameObject i in gm)
         {

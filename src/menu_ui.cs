@@ -303,7 +303,7 @@ yield return new WaitForSeconds(0.5f);
 
 	}
 	internal void UploadLevel(int _index,GameObject g){//metoda de dechis level
-		if(g.transform.GetComponent<SpriteRenderer>().sprite.name!="block_level"){
+		if(g.GetComponent<SpriteRenderer>().sprite.name!="block_level"){
 			index_scene=_index;
 			GameObject.Find("transfers").GetComponent<Animator>().enabled=true;
 		}
@@ -314,13 +314,13 @@ yield return new WaitForSeconds(0.5f);
 		{
 		case "select":gm.GetComponent<SpriteRenderer>().sprite=spr_sel[1];
 			audio_.select_on();
-			PlayerPrefs.SetInt("index_sphere",(int.Parse(gm.transform.parent.transform.GetChild(0).name)-1));//setezi key-ul index_sphere in functie de sfera
+			PlayerPrefs.SetInt("index_sphere",(int.Parse(gm.transform.parent.GetChild(0).name)-1));//setezi key-ul index_sphere in functie de sfera
 			GameObject.Find("transfers").GetComponent<selects>().select_ons();
 				break;
 
 		case "block":
                 
-			if(gm.transform.parent.gameObject.transform.GetChild(0).name=="2" && PlayerPrefs.GetInt("ainu")>=69999 && all_star>=12){//de aici incolo verifichez anu ainu si steaua sa fie mai mare sau egala cu sfera
+			if(gm.transform.parent.GetChild(0).name=="2" && PlayerPrefs.GetInt("ainu")>=69999 && all_star>=12){//de aici incolo verifichez anu ainu si steaua sa fie mai mare sau egala cu sfera
 				gm.GetComponent<SpriteRenderer>().sprite=spr_sel[0];
 				PlayerPrefs.SetInt("2_sph", 1);
 				PlayerPrefs.SetInt("ainu" , PlayerPrefs.GetInt("ainu") - 69999);
@@ -337,7 +337,7 @@ yield return new WaitForSeconds(0.5f);
 			break;
 
 		case "block1":
-			if(gm.transform.parent.gameObject.transform.GetChild(0).name=="3" && PlayerPrefs.GetInt("ainu")>=300001 && all_star>=24){
+			if(gm.transform.parent.GetChild(0).name=="3" && PlayerPrefs.GetInt("ainu")>=300001 && all_star>=24){
 				gm.GetComponent<SpriteRenderer>().sprite=spr_sel[0];
 				PlayerPrefs.SetInt("3_sph",1);
 				PlayerPrefs.SetInt("ainu",PlayerPrefs.GetInt("ainu")-300001);
@@ -350,7 +350,7 @@ yield return new WaitForSeconds(0.5f);
 			}
 			break;
 		case "block2":
-			if(gm.transform.parent.gameObject.transform.GetChild(0).name=="4" && PlayerPrefs.GetInt("ainu")>=499999 && all_star>=60){
+			if(gm.transform.parent.GetChild(0).name=="4" && PlayerPrefs.GetInt("ainu")>=499999 && all_star>=60){
 				gm.GetComponent<SpriteRenderer>().sprite=spr_sel[0];
 				PlayerPrefs.SetInt("4_sph",1);
 				PlayerPrefs.SetInt("ainu",PlayerPrefs.GetInt("ainu")-499999);
@@ -365,7 +365,7 @@ yield return new WaitForSeconds(0.5f);
 
 		case "block3":
 			
-			if(gm.transform.parent.gameObject.transform.GetChild(0).name=="5" && PlayerPrefs.GetInt("ainu")>=1000000 && all_star>=90){
+			if(gm.transform.parent.GetChild(0).name=="5" && PlayerPrefs.GetInt("ainu")>=1000000 && all_star>=90){
 				gm.GetComponent<SpriteRenderer>().sprite=spr_sel[0];
 				PlayerPrefs.SetInt("5_sph",1);
 				PlayerPrefs.SetInt("ainu",PlayerPrefs.GetInt("ainu")-1000000);

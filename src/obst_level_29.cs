@@ -9,7 +9,7 @@ public class obst_level_29 : MonoBehaviour
     string[] name_anim = new string[4];
     void Start()
     {
-        obst =transform.parent.transform.gameObject;
+        obst =transform.parent.gameObject;
         switch (obst.name)
         {
             case "2_obs":

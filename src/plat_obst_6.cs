@@ -14,7 +14,7 @@ public class plat_obst_6 : MonoBehaviour
             {
                 for_add = false;
                 GameObject.Find("Score").GetComponent<score_man>().AddScore();
-                Destroy(this.gameObject.transform.root.gameObject, 12f);
+                Destroy(this.transform.root.gameObject, 12f);
             }
             GameObject.Find("Line").GetComponent<Transform>().localScale = new Vector3(1.05f, .9f, 1);
             GameObject.Find("Line").GetComponent<line>().speedline = 15;

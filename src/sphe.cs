@@ -68,7 +68,7 @@ public class sphe : MonoBehaviour {
 
             case "finish-trig":
                 GameObject fn = GameObject.FindGameObjectWithTag("Finish");
-                fn.GetComponent<Transform>().GetChild(0).transform.gameObject.SetActive(true);
+                fn.GetComponent<Transform>().GetChild(0).gameObject.SetActive(true);
                 fn.GetComponent<Animator>().enabled = true;
                 break;
             case "finish_plt":
@@ -173,7 +173,7 @@ public class sphe : MonoBehaviour {
                 break;
             case "level_22":
                 transform.SetParent(null);
-                StartCoroutine(fade_level_22(coll.transform.parent.transform));
+                StartCoroutine(fade_level_22(coll.transform.parent));
                 AnimExt();
                 break;
         }
@@ -217,7 +217,7 @@ public class sphe : MonoBehaviour {
         yield return new WaitForSeconds(0.25f);
         if (c !=null)
         {
-            c.gameObject.transform.parent.gameObject.SetActive(false);
+            c.transform.parent.gameObject.SetActive(false);
         }
     }
     IEnumerator fade_level_22(Transform t)

@@ -226,7 +226,7 @@ public class ui : MonoBehaviour {
             {
 
                 stele[i].sprite = stea_yellow;
-                stele[i].gameObject.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Emit(1);
+                stele[i].transform.GetChild(0).GetComponent<ParticleSystem>().Emit(1);
                 yield return new WaitForSeconds(0.65f);
                
                 i++;
@@ -274,7 +274,7 @@ public class ui : MonoBehaviour {
         GameObject swip = GameObject.Find("swip");
 
         if (swip!=null)
-        swip.gameObject.AddComponent<touch_move>();
+        swip.AddComponent<touch_move>();
 
 
     }
