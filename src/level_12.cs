@@ -4,40 +4,40 @@ using UnityEngine;
 
 public class level_12 : MonoBehaviour
 {
-    bool tr;
+    bool for_jump;
     void Awake()
     {
-        tr = true;
+        for_jump = true;
     }
     void Start()
     {
-        tr = true;
+        for_jump = true;
 
     }
     void OnTriggerEnter(Collider c)
     {
-        if (c.gameObject.tag == "spheres" && tr)
+        if (c.gameObject.tag == "spheres" && for_jump)
         {
-            StartCoroutine(jjump(c));
+            StartCoroutine(jump(c));
         }
     }
     void OnTriggerExit(Collider c)
     {
-        if (c.gameObject.tag == "spheres" && tr)
+        if (c.gameObject.tag == "spheres" && for_jump)
         {
-            StartCoroutine(jjump(c));
+            StartCoroutine(jump(c));
         }
     }
     void OnTriggerStay(Collider c)
     {
-        if (c.gameObject.tag == "spheres" && tr)
+        if (c.gameObject.tag == "spheres" && for_jump)
         {
-            StartCoroutine(jjump(c));
+            StartCoroutine(jump(c));
         }
     }
-    IEnumerator jjump(Collider c)
+    IEnumerator jump(Collider c)
     {
-        tr = false;
+        for_jump = false;
         yield return new WaitForSeconds(0.06f);
         c.gameObject.GetComponent<Rigidbody>().AddForce(0, 17, 6);
     }

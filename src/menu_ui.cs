@@ -56,7 +56,7 @@ public class menu_ui : MonoBehaviour {
 	[SerializeField] private byte nivele;
 	[SerializeField] private bool niv;
 	[SerializeField] internal Sprite[] sprites_level;
-    static GameObject[] h;
+    static GameObject[] selectors;
     audio audio_;
     private static bool control=true;
     internal bool credit;
@@ -105,7 +105,7 @@ public class menu_ui : MonoBehaviour {
 			PlayerPrefs.SetInt("rate",1+PlayerPrefs.GetInt("rate"));
 		}
 
-        h = GameObject.FindGameObjectsWithTag("selects");
+        selectors = GameObject.FindGameObjectsWithTag("selects");
 
 		print("rate");
 		if(Application.internetReachability!=NetworkReachability.NotReachable && GameObject.Find("rate").GetComponent<rate>().b_rate && PlayerPrefs.GetInt("rate")%3==0 && !PlayerPrefs.HasKey("rate_1") && PlayerPrefs.GetInt("rate")!=1)
@@ -261,9 +261,9 @@ yield return new WaitForSeconds(0.5f);
 		anim.Play("back_menu");
 		yield return new WaitForSeconds(0.35f);
 
-		for(int i=0;i<h.Length;i++){
-			h[i].GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
-			h[i].GetComponent<BoxCollider>().enabled=true;
+		for(int i=0;i<selectors.Length;i++){
+			selectors[i].GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
+			selectors[i].GetComponent<BoxCollider>().enabled=true;
 
 		}
 
@@ -273,9 +273,9 @@ yield return new WaitForSeconds(0.5f);
 		anim.Play("play");
 		anim.Play("vs",1);
 
-		for(int i=0;i<h.Length;i++){
-			h[i].GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
-			h[i].GetComponent<BoxCollider>().enabled=false;
+		for(int i=0;i<selectors.Length;i++){
+			selectors[i].GetComponent<SpriteRenderer>().color=new Color(1,1,1,0);
+			selectors[i].GetComponent<BoxCollider>().enabled=false;
 		}
 	}
 	internal void Quit(){

@@ -222,12 +222,12 @@ public class sphe : MonoBehaviour {
     }
     IEnumerator fade_level_22(Transform t)
     {
-        float btd = 1;
-        while (btd >= 0.1f)
+        float alpha = 1;
+        while (alpha >= 0.1f)
         {
-            btd -= 0.05f;
-            t.GetChild(0).GetComponent<MeshRenderer>().material.SetFloat("_alpha", btd);
-            t.GetChild(1).GetComponent<MeshRenderer>().material.SetFloat("_alpha", btd);
+            alpha -= 0.05f;
+            t.GetChild(0).GetComponent<MeshRenderer>().material.SetFloat("_alpha", alpha);
+            t.GetChild(1).GetComponent<MeshRenderer>().material.SetFloat("_alpha", alpha);
             yield return new WaitForSeconds(0.1f);
         }
     }
