@@ -113,9 +113,9 @@ public class sphe : MonoBehaviour {
                 coll.GetComponent<Animator>().Play("time_on",0);
                 Destroy(coll.gameObject, 0.75f);
                 timer.time += float.Parse(coll.name) / 2;
-                GameObject ay = GameObject.Find("timer_plus");
-                ay.GetComponent<Text>().text = "+"+float.Parse(coll.name).ToString();
-                ay.GetComponent<Animator>().Play("time_plus");
+                GameObject timer_plus = GameObject.Find("timer_plus");
+                timer_plus.GetComponent<Text>().text = "+"+float.Parse(coll.name).ToString();
+                timer_plus.GetComponent<Animator>().Play("time_plus");
                 break;
             case "level_19":
                 coll.transform.GetChild(0).gameObject.SetActive(false);

@@ -104,9 +104,9 @@ public class transf_event : MonoBehaviour {
         SceneManager.UnloadSceneAsync(0);
     }
 
-    internal void change_sphere(GameObject nam)
+    internal void change_sphere(GameObject arrow)
     {
-        if (nam.name == "arrow_menu_sphere_right")
+        if (arrow.name == "arrow_menu_sphere_right")
         {
             // The guard tests the rendered x, which may still be mid-scroll, not ind.
             if (transform.position.x - 30 > -160)
@@ -128,8 +128,8 @@ public class transf_event : MonoBehaviour {
                 // pos already lies within -120..0, so the clamp only keeps target inside that
                 // range.
                 target = Mathf.Clamp(pos[ind], -120, 0);
-                nam.GetComponent<BoxCollider>().enabled = false;
-                nam.GetComponent<BoxCollider>().enabled = true;
+                arrow.GetComponent<BoxCollider>().enabled = false;
+                arrow.GetComponent<BoxCollider>().enabled = true;
             }
         }
         else
@@ -153,8 +153,8 @@ public class transf_event : MonoBehaviour {
                           sageata[0].GetComponent<SpriteRenderer>().color.b, 1f);
 
                 target = Mathf.Clamp(pos[ind], -120, 0);
-                nam.GetComponent<BoxCollider>().enabled = false;
-                nam.GetComponent<BoxCollider>().enabled = true;
+                arrow.GetComponent<BoxCollider>().enabled = false;
+                arrow.GetComponent<BoxCollider>().enabled = true;
             }
         }
     }
